@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class Explosionobject : MonoBehaviour
+{
+    void Start()
+    {
+      
+        Invoke("Selfdestroy", 3);
+    }
+
+    void OnTriggerEnter2D(Collider2D col)
+    {
+        Debug.Log(col.tag);
+        if (col.tag == "Player")
+        {
+            Debug.LogWarning("Game Over");
+            // Steps that end the round: block trampoline input, freeze scaled time, and stop every
+            // player.
+            trampoline.instance.ismovable = false;
+            Time.timeScale = 0;
+            foreach (GameObject tag in GameObject.FindGameObjectsWithTag("Player"))
+            {
+                // Retagging stops this or any other bomb from matching the players again.
+                tag.tag = "Untagged";
+                tag.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+            }
+            Killplayer.instance.Endgamenow();
+
+        }
+        // Any trigger, player or not, uses up the bomb. Removing the collider first stops repeat
+        // hits during the fade.
+        Destroy(this.gameObject.GetComponent<Collider2D>());
+        Color m_fullBright = this.gameObject.GetComponent<SpriteRenderer>().color;
+        m_fullBright.a = 0f;
+        this.gameObject.GetComponent<SpriteRenderer>().color = m_fullBright;
+        Destroy(this.gameObject,2);
+    }
+
+    void Selfdestroy() 
+    {
+        Destroy(this.gameObject);
+        
+    }
+
+}

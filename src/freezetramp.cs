@@ -1,0 +1,47 @@
+using UnityEngine;
+using System.Collections;
+
+public class freezetramp : MonoBehaviour
+{
+    void Start()
+    {
+        
+        Invoke("Selfdestroy", 10);
+    }
+
+    void OnTriggerEnter2D(Collider2D col)
+    {
+        Debug.Log(col.tag);
+        if (col.tag == "Player")
+        {
+            Debug.LogWarning("freez");
+            trampoline.instance.ismovable = false;
+            // The coroutine runs on this object, so it must finish before the 2 s delayed Destroy
+            // below. Otherwise the trampoline would stay frozen.
+            StartCoroutine(unfreez());
+   
+   
+        }
+        // Once the collider is gone, the freeze can't fire twice. The sprite is made invisible
+        // while the coroutine finishes.
+        Destroy(this.gameObject.GetComponent<Collider2D>());
+        Color m_fullBright = this.gameObject.GetComponent<SpriteRenderer>().color;
+        m_fullBright.a = 0f;
+        this.gameObject.GetComponent<SpriteRenderer>().color = m_fullBright;
+        Destroy(this.gameObject,2);
+    }
+    IEnumerator unfreez() 
+    {
+        // Uses scaled time, so the freeze lasts 1 s of game time.
+        yield return new WaitForSeconds(1f);
+        Debug.LogWarning("Unfreez");
+        trampoline.instance.ismovable = true;
+
+    }
+    void Selfdestroy() 
+    {
+        Destroy(this.gameObject);
+        
+    }
+
+}
