@@ -61,8 +61,8 @@ public static class Scene
     public static void Run(string line)
     {
         string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        GameObject target = w.Length > 1 ? Find(w[1]) : null;
         if (w.Length == 0) return;
+        GameObject target = w.Length > 1 ? Find(w[1]) : null;
         if (w[0] == "wait")
         {
             for (int i = (int)Math.Round(float.Parse(w[1]) / Step); i > 0; i--) Engine.Frame(Step);
