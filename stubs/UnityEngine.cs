@@ -79,7 +79,7 @@ public static class Engine
                 Run(t.act);
             }
         }
-        foreach (GameObject g in doomed.ToArray()) g.Remove();
+        foreach (GameObject g in doomed) g.Remove();
         doomed.Clear();
     }
 }
