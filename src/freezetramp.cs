@@ -16,14 +16,13 @@ public class freezetramp : MonoBehaviour
         {
             Debug.LogWarning("freez");
             trampoline.instance.ismovable = false;
-            // The coroutine runs on this object, so it must finish before the 2 s delayed Destroy
-            // below. Otherwise the trampoline would stay frozen.
-            StartCoroutine(unfreez());
+            // The coroutine runs on the trampoline, so destroying this object can't cut it short.
+            trampoline.instance.StartCoroutine(unfreez());
    
    
         }
         // Once the collider is gone, the freeze can't fire twice. The sprite is made invisible
-        // while the coroutine finishes.
+        // until the delayed Destroy.
         Destroy(this.gameObject.GetComponent<Collider2D>());
         Color m_fullBright = this.gameObject.GetComponent<SpriteRenderer>().color;
         m_fullBright.a = 0f;
