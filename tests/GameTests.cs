@@ -110,6 +110,8 @@ public class GameTests
         Assert.InRange(Player.transform.position.x, x + 0.3f, x + 0.6f);
         Assert.Equal(1, Count("Ice"));
         Assert.Equal(0, Count("Ice", "wait 1"));
+        Run("wait 22.3", "touch Ice Player(Clone)", "wait 1.1");
+        Assert.True(trampoline.instance.ismovable);
     }
 
     [Fact]
