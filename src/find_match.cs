@@ -9,6 +9,7 @@ public class find_match : NetworkBehaviour
 {
     public GameObject canvas;
     public GameObject loadingcanvas;
+    string roomName;
     void Start()
     {
         NetworkManager.singleton.StartMatchMaker();
@@ -40,6 +41,7 @@ public class find_match : NetworkBehaviour
     public void FindInternetMatch(string matchName)
     {
         // Asks for the first page of up to 10 matches whose names match matchName.
+        roomName = matchName;
         NetworkManager.singleton.matchMaker.ListMatches(0, 10, matchName, true, 0, 0, OnInternetMatchList);
     }
 
@@ -57,7 +59,7 @@ public class find_match : NetworkBehaviour
             {
                 Debug.Log("No matches in requested room!");
                 // With nothing to join, this client becomes the host instead.
-                CreateInternetMatch("roomName");
+                CreateInternetMatch(roomName);
                 
             }
         }

@@ -71,11 +71,11 @@ public class GameTests
     [Fact]
     public void FindingAMatchCreatesJoinsOrFailsWhenFull()
     {
-        Assert.Contains("No matches in requested room!\nCreate match succeeded", Load("click Network FindInternetMatch room"));
+        Assert.Contains("No matches in requested room!\nCreate match succeeded", Load("click Network FindInternetMatch room1"));
         Scene.Find("Canvas").SetActive(true);
-        Assert.Contains("Able to join a match", Run("click Network FindInternetMatch roomN"));
+        Assert.Contains("Able to join a match", Run("click Network FindInternetMatch room1"));
         Assert.False(Scene.Find("Canvas").activeSelf || Scene.Find("Loading").activeSelf);
-        Assert.Contains("Error: Join match failed", Run("click Network FindInternetMatch roomName"));
+        Assert.Contains("Error: Join match failed", Run("click Network FindInternetMatch room1"));
         Assert.Equal(2, GameObject.FindGameObjectsWithTag("Player").Length);
     }
 
