@@ -27,10 +27,9 @@ public class find_match : NetworkBehaviour
             Debug.Log("Create match succeeded");
             canvas.SetActive(false);
             loadingcanvas.SetActive(true);
-            MatchInfo hostInfo = matchInfo;
             // Host on port 9000 through the matchmaker relay.
-            NetworkServer.Listen(hostInfo, 9000);
-            NetworkManager.singleton.StartHost(hostInfo);
+            NetworkServer.Listen(matchInfo, 9000);
+            NetworkManager.singleton.StartHost(matchInfo);
         }
         else
         {
@@ -77,8 +76,7 @@ public class find_match : NetworkBehaviour
             canvas.SetActive(false);
             loadingcanvas.SetActive(true);
             Cmdcmdconnectedplayer();
-            MatchInfo hostInfo = matchInfo;
-            NetworkManager.singleton.StartClient(hostInfo);
+            NetworkManager.singleton.StartClient(matchInfo);
         }
         else
         {
@@ -92,7 +90,6 @@ public class find_match : NetworkBehaviour
         {
             Debug.Log("Able to join a match");
             canvas.SetActive(false);
-            MatchInfo hostInfo = matchInfo;
         }
     }
 
