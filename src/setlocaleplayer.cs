@@ -35,8 +35,7 @@ public class setlocaleplayer : NetworkBehaviour
     /// </summary>
     public override bool OnSerialize(NetworkWriter writer, bool forceAll)
     {
-        bool data = default(bool);
-        return data;
+        return false;
     }
 
     public override void OnDeserialize(NetworkReader reader, bool initialState)
