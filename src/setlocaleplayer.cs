@@ -23,11 +23,6 @@ public class setlocaleplayer : NetworkBehaviour
 
     }
 
-    void UNetVersion()
-    {
-
-    }
-
     #region НАСТРОЙКА СИНХРОНИЗАЦИИ
 
     /// <summary>
