@@ -18,11 +18,11 @@ public class Explosionobject : MonoBehaviour
             // player.
             trampoline.instance.ismovable = false;
             Time.timeScale = 0;
-            foreach (GameObject tag in GameObject.FindGameObjectsWithTag("Player"))
+            foreach (GameObject player in GameObject.FindGameObjectsWithTag("Player"))
             {
                 // Retagging stops this or any other bomb from matching the players again.
-                tag.tag = "Untagged";
-                tag.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+                player.tag = "Untagged";
+                player.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
             }
             Killplayer.instance.Endgamenow();
 
