@@ -30,9 +30,9 @@ public class Explosionobject : MonoBehaviour
         // Any trigger, player or not, uses up the bomb. Removing the collider first stops repeat
         // hits during the fade.
         Destroy(this.gameObject.GetComponent<Collider2D>());
-        Color m_fullBright = this.gameObject.GetComponent<SpriteRenderer>().color;
-        m_fullBright.a = 0f;
-        this.gameObject.GetComponent<SpriteRenderer>().color = m_fullBright;
+        Color color = this.gameObject.GetComponent<SpriteRenderer>().color;
+        color.a = 0f;
+        this.gameObject.GetComponent<SpriteRenderer>().color = color;
         Destroy(this.gameObject,2);
     }
 

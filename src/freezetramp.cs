@@ -24,9 +24,9 @@ public class freezetramp : MonoBehaviour
         // Once the collider is gone, the freeze can't fire twice. The sprite is made invisible
         // until the delayed Destroy.
         Destroy(this.gameObject.GetComponent<Collider2D>());
-        Color m_fullBright = this.gameObject.GetComponent<SpriteRenderer>().color;
-        m_fullBright.a = 0f;
-        this.gameObject.GetComponent<SpriteRenderer>().color = m_fullBright;
+        Color color = this.gameObject.GetComponent<SpriteRenderer>().color;
+        color.a = 0f;
+        this.gameObject.GetComponent<SpriteRenderer>().color = color;
         Destroy(this.gameObject,2);
     }
     IEnumerator unfreez() 
